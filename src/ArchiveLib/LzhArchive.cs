@@ -42,7 +42,7 @@ namespace ArchiveLib
 
 		public IArchiveEntry[] GetAllEntries()
 		{
-			List<IArchiveEntry> list = new List<IArchiveEntry>();
+			List<IArchiveEntry> list = new List<IArchiveEntry>(this);
 			return list.ToArray();
 		}
 

@@ -5,19 +5,24 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Nomad.Archive.SevenZip;
+using SharpCompress.Archives.SevenZip;
+using SharpCompress.Readers;
 
 namespace ArchiveLib
 {
-	// 7-Zip format stub; lists no entries and extracts nothing
+	// 7-Zip format implementation, based on SharpCompress
 	public class SevenZArchive : IArchive
 	{
+		internal SevenZipArchive file;
+		private string filename;
+		private string password;
+
 		// Returns the filename of the archive
 		public string FileName
 		{
 			get
 			{
-				// No archive file is held, so this is always null.
-				return null;
+				return filename;
 			}
 		}
 
@@ -26,6 +31,11 @@ namespace ArchiveLib
 		{
 			set
 			{
+				// SharpCompress takes the password only when it opens the archive, so an open
+				// archive is opened again with it.
+				password = value;
+				if ( file != null )
+					Load();
 			}
 		}
 
@@ -39,40 +49,60 @@ namespace ArchiveLib
 		// This function should be called after instanciation 
 		public void Open( string filename )
 		{
-			// Only the 7-Zip format's class id and COM type are looked up; no archive file is
-			// read.
 			Guid cid2 = SevenZipFormat.GetClassIdFromKnownFormat( KnownSevenZipFormat.SevenZip );
 
 			Type type2 = Type.GetTypeFromCLSID( cid2 );
+
+			this.filename = filename;
+			Load();
+		}
+
+		// Opens the archive file with the password set so far
+		private void Load()
+		{
+			Dispose();
+			file = SevenZipArchive.Open( filename, new ReaderOptions { Password = password } );
 		}
 
 		// Returns all the entries contained in this archive
 		public IArchiveEntry[] GetAllEntries()
 		{
-			// An empty array rather than null lets callers loop over the result without a null
-			// check.
-			IArchiveEntry[] entries = new IArchiveEntry[ 0 ];
-
-			return entries;
+			return new List<IArchiveEntry>( this ).ToArray();
 		}
 
 		// Extracts the given entry into a file
 		public void Extract( IArchiveEntry entry, string filename )
 		{
+			using ( FileStream fs = File.Create( filename ) )
+				Extract( entry, fs );
 		}
 
 		// Extracts the given entry into a stream
 		public void Extract( IArchiveEntry entry, Stream output )
 		{
+			using ( Stream data = GetInputStream( entry ) )
+				DoExtract( entry as SevenZArchiveEntry, data, output );
 		}
 
 		// Extracts the given entry to a byte array
 		public void Extract( IArchiveEntry entry, byte[] buffer )
 		{
+			Extract( entry, new MemoryStream( buffer ) );
+		}
+
+		// Opens the entry's data in the archive as it is open now, which is a new one when the
+		// password was set after the entry was listed
+		private Stream GetInputStream( IArchiveEntry entry )
+		{
+			foreach ( SevenZipArchiveEntry e in file.Entries )
+				if ( e.Key == entry.FileName )
+					return e.OpenEntryStream();
+
+			throw new FileNotFoundException( "Entry not in archive", entry.FileName );
 		}
 
 		// Performs the extraction
-		private void DoExtract( ZipArchiveEntry entry, Stream input, Stream output )
+		private void DoExtract( SevenZArchiveEntry entry, Stream input, Stream output )
 		{
 			// Same capped-buffer copy as the Zip version: at most 1 MiB per read, and a read of
 			// nothing before Size bytes arrive throws.
@@ -96,6 +126,11 @@ namespace ArchiveLib
 		// Disposes the object
 		public void Dispose()
 		{
+			if ( file != null )
+			{
+				file.Dispose();
+				file = null;
+			}
 		}
 
 		// Returns an enumerator for walking through all the archive entries

@@ -29,6 +29,8 @@ namespace ArchiveLib
 		{
 			this.archive = archive;
 			Reset();
+			// The handle is closed after every listing, so a later one opens the archive again
+			if(archive.handle == IntPtr.Zero) archive.Open(archive.FileName);
 			entries = new List<LzhArchiveEntry>();
 			unsafe{
 				Unlha32.INDIVIDUALINFO info;
