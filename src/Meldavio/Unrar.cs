@@ -146,7 +146,7 @@ namespace Meldavio {
                 path = path.Substring(0, digits.Index) + (int.Parse(digits.Value) + 1).ToString().PadLeft(digits.Length, '0') + ".rar";
                 string volume = path;
                 if (!File.Exists(volume)) {
-                    if (reader == null || reader.Entry == null || !reader.Entry.IsSplitAfter) {
+                    if (reader.Entry == null || !reader.Entry.IsSplitAfter) {
                         yield break;
                     }
                     MissingVolumeEventArgs missing = new MissingVolumeEventArgs(volume);

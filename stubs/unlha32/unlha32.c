@@ -68,14 +68,21 @@ static char *utf8(const uint16_t *s)
 	return out;
 }
 
-/* Starts reading the archive from its first header; 0 when it cannot be opened */
-static int rewind_archive(ARCHIVE *a)
+/* Frees the reader and its stream, where they are open */
+static void release_reader(ARCHIVE *a)
 {
 	if (a->reader != NULL)
 		lha_reader_free(a->reader);
 	if (a->stream != NULL)
 		lha_input_stream_free(a->stream);
 	a->reader = NULL;
+	a->stream = NULL;
+}
+
+/* Starts reading the archive from its first header; 0 when it cannot be opened */
+static int rewind_archive(ARCHIVE *a)
+{
+	release_reader(a);
 	a->stream = lha_input_stream_from(a->path);
 	if (a->stream == NULL)
 		return 0;
@@ -95,35 +102,29 @@ unsigned short UnlhaGetVersion(void)
 	return 100;
 }
 
-void *UnlhaOpenArchiveW(void *hwnd, const uint16_t *file_name, uint32_t mode)
-{
-	ARCHIVE *a = calloc(1, sizeof(ARCHIVE));
-
-	a->path = utf8(file_name);
-	if (!rewind_archive(a) || lha_reader_next_file(a->reader) == NULL) {
-		if (a->reader != NULL)
-			lha_reader_free(a->reader);
-		if (a->stream != NULL)
-			lha_input_stream_free(a->stream);
-		free(a->path);
-		free(a);
-		return NULL;
-	}
-	return a;
-}
-
 int UnlhaCloseArchive(void *harc)
 {
 	ARCHIVE *a = harc;
 
 	if (a == NULL)
 		return ERROR_HARC_ISNOT_OPENED;
-	lha_reader_free(a->reader);
-	lha_input_stream_free(a->stream);
+	release_reader(a);
 	free(a->path);
 	free(a->wild);
 	free(a);
 	return 0;
+}
+
+void *UnlhaOpenArchiveW(void *hwnd, const uint16_t *file_name, uint32_t mode)
+{
+	ARCHIVE *a = calloc(1, sizeof(ARCHIVE));
+
+	a->path = utf8(file_name);
+	if (!rewind_archive(a) || lha_reader_next_file(a->reader) == NULL) {
+		UnlhaCloseArchive(a);
+		return NULL;
+	}
+	return a;
 }
 
 int UnlhaFindNextW(void *harc, INDIVIDUALINFO *info)
@@ -236,8 +237,7 @@ int UnlhaExtractMem(void *hwnd, const uint16_t *cmd_line, unsigned char *buffer,
 		result = 0;
 		break;
 	}
-	lha_reader_free(a.reader);
-	lha_input_stream_free(a.stream);
+	release_reader(&a);
 	free(line);
 	return result;
 }
