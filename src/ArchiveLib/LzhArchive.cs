@@ -76,7 +76,7 @@ namespace ArchiveLib
 			uint length = (uint)buffer.Length;
 			uint work = 0;
 			int error = 0;
-			fixed (byte* ptr = &buffer[0])
+			fixed (byte* ptr = buffer)
 			{
 				error = Unlha32.UnlhaExtractMem(IntPtr.Zero, args, ptr, length, null, null, &work);
 				if (error != 0)

@@ -71,6 +71,7 @@ namespace ArchiveLib
 	{
 		private Unlha32.INDIVIDUALINFO info;
 		string filename;
+		bool directory;
 		
 		public unsafe LzhArchiveEntry(Unlha32.INDIVIDUALINFO info)
 		{
@@ -78,12 +79,13 @@ namespace ArchiveLib
 			// Requires szFileName to be a null-terminated UTF-16 buffer; it is copied into a
 			// managed string before the struct is reused.
 			filename =  new string((char*)info.szFileName);
+			// A folder's own entry is stored with the method -lhd-
+			directory = new string((char*)info.szMode) == "-lhd-";
 		}
 		
 		public bool IsDirectory
 		{
-			// Always false, so ToString never appends a backslash.
-			get{ return false;}
+			get{ return directory;}
 		}
 		
 		public long CompressedSize

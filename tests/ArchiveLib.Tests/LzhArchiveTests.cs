@@ -14,11 +14,13 @@ namespace ArchiveLib.Tests
 			{
 				archive.Open( Samples.Data( "sample.lzh" ) );
 				IArchiveEntry[] entries = archive.GetAllEntries();
-				Assert.Equal( new[] { "small.txt: 14/14", "folder/numbers.txt: 710/1492" }, entries.Select( e => e.ToString() ) );
+				Assert.Equal( new[] { "small.txt: 14/14", "folder/\\: 0/0", "folder/numbers.txt: 710/1492", "empty.txt: 0/0" }, entries.Select( e => e.ToString() ) );
 				Assert.Equal( entries.Select( e => e.ToString() ), archive.Select( e => e.ToString() ) );
+				Assert.Equal( new[] { false, true, false, false }, entries.Select( e => e.IsDirectory ) );
 
 				Samples.ExtractsEveryWay( archive, entries[ 0 ], Samples.Small );
-				Samples.ExtractsEveryWay( archive, entries[ 1 ], Samples.Numbers );
+				Samples.ExtractsEveryWay( archive, entries[ 2 ], Samples.Numbers );
+				Samples.ExtractsEveryWay( archive, entries[ 3 ], new byte[ 0 ] );
 			}
 		}
 
