@@ -74,7 +74,7 @@ namespace ArchiveLib
 		// UNLHAアーカイブのDLLでの操作
 		//================================================
 		[DllImport(DllName)]
-		public static extern int Unlha(IntPtr _hwnd, String _szCmdLine, String _szOutput, uint _dwSize);
+		public static extern int Unlha(IntPtr _hwnd, String _szCmdLine, StringBuilder _szOutput, uint _dwSize);
 
 
 		//================================================
@@ -1379,12 +1379,8 @@ namespace ArchiveLib
 		[DllImport(DllName)]
 		public extern static uint UnlhaGetCP();
 
-		/// <summary>
-		/// The parameter is passed by value, so any system error code the library stores through it
-		/// does not come back to the caller.
-		/// </summary>
 		[DllImport(DllName)]
-		public extern static int UnlhaGetLastError(uint _lpdwSystemError);
+		public unsafe extern static int UnlhaGetLastError(uint* _lpdwSystemError);
 
 		/// <summary>
 		/// A nonzero value is the usual Win32 BOOL true; the setting affects how the library reads

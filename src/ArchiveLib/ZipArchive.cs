@@ -62,6 +62,7 @@ namespace ArchiveLib
 			
 			int blocksize = (int)System.Math.Min( 1024 * 1024, zipEntry.Size );
 
+			using ( data )
 			using ( FileStream fs = File.OpenWrite(filename) )
 			{
 				// File.OpenWrite keeps an existing file's contents, so the length is set to the
@@ -76,9 +77,8 @@ namespace ArchiveLib
 		public void Extract( IArchiveEntry entry, Stream output )
 		{
 			ZipArchiveEntry zipEntry = entry as ZipArchiveEntry;
-			Stream data = file.GetInputStream( zipEntry.Entry );
-
-			DoExtract( zipEntry, data, output );
+			using ( Stream data = file.GetInputStream( zipEntry.Entry ) )
+				DoExtract( zipEntry, data, output );
 		}
 
 		// Extracts the given entry to a byte array. 
@@ -86,10 +86,8 @@ namespace ArchiveLib
 		public void Extract( IArchiveEntry entry, byte[] buffer )
 		{
 			ZipArchiveEntry zipEntry = entry as ZipArchiveEntry;
-			Stream data = file.GetInputStream( zipEntry.Entry );
-
-			if ( data.Read(buffer, 0, (int)zipEntry.Size)  != zipEntry.Size )
-				throw new IOException();			
+			using ( Stream data = file.GetInputStream( zipEntry.Entry ) )
+				DoExtract( zipEntry, data, new MemoryStream( buffer ) );
 		}
 
 		// Performs the extraction
