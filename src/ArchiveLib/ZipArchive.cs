@@ -85,9 +85,7 @@ namespace ArchiveLib
 		// The buffer must have the length of at least ArchiveEntry.Size bytes
 		public void Extract( IArchiveEntry entry, byte[] buffer )
 		{
-			ZipArchiveEntry zipEntry = entry as ZipArchiveEntry;
-			using ( Stream data = file.GetInputStream( zipEntry.Entry ) )
-				DoExtract( zipEntry, data, new MemoryStream( buffer ) );
+			Extract( entry, new MemoryStream( buffer ) );
 		}
 
 		// Performs the extraction
