@@ -49,9 +49,9 @@ namespace ArchiveLib
 		// This function should be called after instanciation 
 		public void Open( string filename )
 		{
-			Guid cid2 = SevenZipFormat.GetClassIdFromKnownFormat( KnownSevenZipFormat.SevenZip );
+			Guid classId = SevenZipFormat.GetClassIdFromKnownFormat( KnownSevenZipFormat.SevenZip );
 
-			Type type2 = Type.GetTypeFromCLSID( cid2 );
+			Type type = Type.GetTypeFromCLSID( classId );
 
 			this.filename = filename;
 			Load();

@@ -58,11 +58,7 @@ namespace ArchiveLib
 		{
 			ZipArchiveEntry zipEntry = entry as ZipArchiveEntry;
 
-			Stream data = file.GetInputStream( zipEntry.Entry );
-			
-			int blocksize = (int)System.Math.Min( 1024 * 1024, zipEntry.Size );
-
-			using ( data )
+			using ( Stream data = file.GetInputStream( zipEntry.Entry ) )
 			using ( FileStream fs = File.OpenWrite(filename) )
 			{
 				// File.OpenWrite keeps an existing file's contents, so the length is set to the
